@@ -81,6 +81,7 @@ namespace Nova.VideoSwitch
 
         private void Convert()
         {
+
             if (!File.Exists(SelectFilePath))
             {
                 RaiseOver(MediaConvertResultType.NoExist, new List<string>(), "");
