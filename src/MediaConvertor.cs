@@ -81,7 +81,6 @@ namespace Nova.VideoSwitch
 
         private void Convert()
         {
-
             if (!File.Exists(SelectFilePath))
             {
                 RaiseOver(MediaConvertResultType.NoExist, new List<string>(), "");
