@@ -268,7 +268,7 @@ namespace Nova.VideoSwitch
         /// <returns>true：视频格式 false:不是视频格式</returns>
         private bool IsVideoFormat(string format)
         {
-            string[] formatArr = { ".avi", ".wmv", ".mpg", ".asf", ".flv", ".rm", ".mov", ".mp4", "wav" };
+            string[] formatArr = { ".avi", ".wmv", ".mpg", ".asf", ".flv", ".rm", ".mov", ".mp4", ".wav" };
             bool contain = false;
             foreach (string str in formatArr)
             {
@@ -397,10 +397,9 @@ namespace Nova.VideoSwitch
                 curLangText = curLangText.Remove(curLangText.LastIndexOf(')'));
                 WriterConfigApp("LangName", curLangText);               //写入程序的默认语言
 
-                string currentLangFile = Application.StartupPath + @"\Lang\VideoSwitch." + _langName + ".resources";
-                this.UpdateFont(currentLangFile);
-                // _langName changes only after the old value has been used above. The menu item is
-                // checked and the table is loaded only when the entry is a real language.
+                this.UpdateFont(curLangText);
+                // The menu item is checked and the table is loaded only when the entry is a real
+                // language.
                 _langName = curLangText;
                 langMenuItem.Checked = true;
                 GetLangContentHash(_langName);
@@ -555,11 +554,12 @@ namespace Nova.VideoSwitch
                 return;
             }
 
-            // Path.GetExtension throws on illegal path characters. The catch below reports that as
-            // an unusable save path.
-            string FileExtName = Path.GetExtension(tb_saveMediaPath.Text);
+            string FileExtName;
             try
             {
+                // Path.GetExtension throws on illegal path characters. The catch below reports that
+                // as an unusable save path.
+                FileExtName = Path.GetExtension(tb_saveMediaPath.Text);
                 // The comparison is exact and case-sensitive, so ".AVI" is rejected.
                 if (IsVideoFormat(FileExtName))
                 {
