@@ -17,7 +17,7 @@ namespace Nova.VideoSwitch
         #region 成员变量设置
         private readonly string HANDSHAKE_CODE = "VideoSwitch"; //握手安全码
         private readonly char SEPERATE = '#';                   //分隔符
-        private readonly string DEFAULT_lANGUAGE = "内置中文(zh-CN)";      //默认内置语言
+        private readonly string DEFAULT_LANGUAGE = "内置中文(zh-CN)";      //默认内置语言
         private string _langName = "zh-CN";                     //启动的程序的语言
         private string _handShakeCode = "";                     //启动的安全码
         private Hashtable _langTable = null;                    //语言键值表
@@ -41,7 +41,7 @@ namespace Nova.VideoSwitch
             _mediaConvertorMain.MediaConvertOverEvent += _mediaConvertorMain_MediaConvertOverEvent;
 
             //响应字体改变
-            _fontUpdate.OnUpdateFontEvent += OnfontUpdate_OnUpdateFontEvent;
+            _fontUpdate.OnUpdateFontEvent += _fontUpdate_OnUpdateFontEvent;
         }
 
         public FormMain(string args)
@@ -62,7 +62,7 @@ namespace Nova.VideoSwitch
             _mediaConvertorMain.MediaConvertOverEvent += _mediaConvertorMain_MediaConvertOverEvent;
 
             //响应字体改变
-            _fontUpdate.OnUpdateFontEvent += OnfontUpdate_OnUpdateFontEvent;
+            _fontUpdate.OnUpdateFontEvent += _fontUpdate_OnUpdateFontEvent;
         }
 
         protected override void WndProc(ref System.Windows.Forms.Message msg)
@@ -75,7 +75,7 @@ namespace Nova.VideoSwitch
         /// <summary>
         /// 字体改变的事件处理
         /// </summary>
-        private void OnfontUpdate_OnUpdateFontEvent(object sender, UpdateFontEventArgs e)
+        private void _fontUpdate_OnUpdateFontEvent(object sender, UpdateFontEventArgs e)
         {
             CustomMessageBox.WindowFont = e.FontMsg;
             // Scaling is turned off, so the message box uses the received font as it is.
@@ -360,7 +360,7 @@ namespace Nova.VideoSwitch
                     curLangItem = (ToolStripMenuItem)langMenu.DropDownItems[0];
                 else
                 {
-                    curLangItem = new ToolStripMenuItem(DEFAULT_lANGUAGE);
+                    curLangItem = new ToolStripMenuItem(DEFAULT_LANGUAGE);
                     curLangItem.CheckOnClick = false;
                     curLangItem.Click += ChangeLanguageMenuItemMark;
                     langMenu.DropDownItems.Add(curLangItem);
@@ -387,7 +387,7 @@ namespace Nova.VideoSwitch
                 string curLangText = langMenuItem.Text;
                 // The built-in entry has no language file. It returns here, so nothing is written
                 // to the config and _langName is left unchanged.
-                if (curLangText == DEFAULT_lANGUAGE)
+                if (curLangText == DEFAULT_LANGUAGE)
                     return;
 
                 // This keeps only the text between the last '(' and the last ')'. For example
@@ -395,7 +395,7 @@ namespace Nova.VideoSwitch
                 // name has parentheses of its own.
                 curLangText = curLangText.Remove(0, curLangText.LastIndexOf('(') + 1);
                 curLangText = curLangText.Remove(curLangText.LastIndexOf(')'));
-                WriterConfigApp("LangName", curLangText);               //写入程序的默认语言
+                WriteConfigApp("LangName", curLangText);               //写入程序的默认语言
 
                 this.UpdateFont(curLangText);
                 // The menu item is checked and the table is loaded only when the entry is a real
@@ -409,7 +409,7 @@ namespace Nova.VideoSwitch
         /// <summary>
         /// 写入程序配置
         /// </summary>
-        private void WriterConfigApp(string keyName, string value)
+        private void WriteConfigApp(string keyName, string value)
         {
             Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
             // The key must already exist in appSettings, because the indexer does not add one.
