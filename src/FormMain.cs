@@ -80,7 +80,7 @@ namespace Nova.VideoSwitch
             CustomMessageBox.WindowFont = e.FontMsg;
             // Scaling is turned off, so the message box uses the received font as it is.
             CustomMessageBox.WindowAutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            this.CaptionFont = (e.FontMsg);
+            this.CaptionFont = e.FontMsg;
             this.InvokeUpdateControlsFont(this, e.FontMsg);
         }
 
@@ -588,9 +588,7 @@ namespace Nova.VideoSwitch
             progressBarConvertor.Value = 0;
             progressBarConvertor.Visible = true;
 
-            Size videoScale;
-
-            videoScale = new Size();
+            Size videoScale = new Size();
             // The numeric boxes limit width to 32–10000 and height to 16–10000, which the designer
             // sets.
             videoScale.Width = int.Parse(nmud_Width.Text);
@@ -696,10 +694,9 @@ namespace Nova.VideoSwitch
             // it loads the language table.
             InitLanguageMenu(toolStripMenuItem_Language, _langName);
 
-            string langName = _langName;
-            this.UpdateFont(langName);
+            this.UpdateFont(_langName);
 
-            string currentLangFile = Application.StartupPath + @"\Lang\VideoSwitch." + langName + ".resources";
+            string currentLangFile = Application.StartupPath + @"\Lang\VideoSwitch." + _langName + ".resources";
             CustomMessageBox.LangFileName = currentLangFile;
 
             lbl_progressBar.Text = GetLangInfoText("ProgCompleted", "进度完成:") + "0%";
